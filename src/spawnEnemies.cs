@@ -16,7 +16,7 @@ public class spawnEnemies : MonoBehaviour {
     public int interval;
     private float delay;
 	/// <summary>
-	/// Static, so the cap is shared by every spawner. With &lt;=, up to 101 enemies spawn.
+	/// Static, so the cap is shared by every spawner. At most maxEnemyCount enemies spawn.
 	/// </summary>
 	public static int enemiesSpawned;
 	public static int maxEnemyCount = 100;
@@ -48,7 +48,7 @@ public class spawnEnemies : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-        if(staticData.ACTIVE && enemiesSpawned <= maxEnemyCount)
+        if(staticData.ACTIVE && enemiesSpawned < maxEnemyCount)
         {
 		    timer += Time.deltaTime; //this is dependant on frames, so time.deltaTime makes it happen every second
 
