@@ -75,9 +75,9 @@ public class moveBot : MonoBehaviour
             //  5) Calculate the nextRotation quaternion
             rotationAngle = Quaternion.Euler(currentRotationX, currentRotation, 0);
 
-            // The force is applied every frame and not scaled by deltaTime, so thrust varies with
+            // Applied every frame as an impulse scaled by deltaTime, so thrust does not vary with
             // frame rate.
-            rigidbody.AddForce(moveVector * speed * speedIncrease);
+            rigidbody.AddForce(moveVector * speed * speedIncrease * Time.deltaTime, ForceMode.Impulse);
 
             
 

@@ -159,8 +159,11 @@ namespace UnityEngine
     {
         public Vector3 velocity;
 
-        public void AddForce(Vector3 force) { velocity += force * Time.deltaTime; }
+        // An impulse changes the velocity by force / mass at once.
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
     }
+
+    public enum ForceMode { Impulse }
 
     public class Camera : Behaviour
     {
