@@ -29,9 +29,10 @@ public class botShoot : MonoBehaviour {
     IEnumerator speedBoost(float boostAmount, float timeToLast)
     {
         
-        // Once the interval is at or below 0.05, the boost is shrunk so the interval drops to 0.01
-        // and stays positive. For example, 0.05 with boost 0.04 gives 0.01.
-        if (fireRate <= 0.05f) { boostAmount = fireRate - 0.01f; }
+        // Once the interval is at or below 0.05, or the boost would take it to 0 or below, the boost
+        // is shrunk so the interval drops to 0.01 and stays positive. For example, 0.05 with boost
+        // 0.04 gives 0.01.
+        if (fireRate <= 0.05f || boostAmount >= fireRate) { boostAmount = fireRate - 0.01f; }
         
         fireRate -= boostAmount;
         print("FIRE RATE CHANGED: "+fireRate);
