@@ -12,10 +12,9 @@ public class randomRainbowColor : MonoBehaviour {
         colors[3] = Color.green;
         colors[4] = Color.magenta;
         colors[5] = Color.yellow;
-        colors[6] = new Color(1, 0, 1);
-        // The integer Range excludes its max, so i is 0..6 and always a valid index. RoundToInt
-        // has no effect on an int.
-        int i = Mathf.RoundToInt(Random.Range(0, colors.Length)); //gets a random index for the colors
+        colors[6] = Color.magenta;
+        // The integer Range excludes its max, so i is 0..6 and always a valid index.
+        int i = Random.Range(0, colors.Length); //gets a random index for the colors
         gameObject.GetComponent<SpriteRenderer>().color = colors[i];
 	}
 }
