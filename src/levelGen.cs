@@ -30,9 +30,9 @@ public class levelGen : MonoBehaviour {
         {
             // The integer Random.Range excludes its max, so the offset is 0..SectionLength-1. Each
             // axis picks its sign on its own, so a base can land in any octant.
-            int thisposx = (Mathf.CeilToInt(Random.Range(0, SectionLength) + i * SectionLength)) * RandomPlusMinus();
-            int thisposy = (Mathf.CeilToInt(Random.Range(0, SectionLength) + i * SectionLength)) * RandomPlusMinus();
-            int thisposz = (Mathf.CeilToInt(Random.Range(0, SectionLength) + i * SectionLength)) * RandomPlusMinus();
+            int thisposx = (Random.Range(0, SectionLength) + i * SectionLength) * RandomPlusMinus();
+            int thisposy = (Random.Range(0, SectionLength) + i * SectionLength) * RandomPlusMinus();
+            int thisposz = (Random.Range(0, SectionLength) + i * SectionLength) * RandomPlusMinus();
 
             Transform thisBase = (Transform)Instantiate(baseObject);
             thisBase.position = new Vector3(thisposx, thisposy, thisposz);
