@@ -22,8 +22,7 @@ public class shieldPowerup : MonoBehaviour {
         if(other.tag == "Robot")
         {
             // Picking up a shield while one is already active extends it instead of restarting it.
-            RobotLogic go = other.gameObject.GetComponent<RobotLogic>();
-            go.setShieldActive();
+            other.gameObject.GetComponent<RobotLogic>().setShieldActive();
             sfxControl.playSFX(4);
             Destroy(this.gameObject);
         }
