@@ -24,7 +24,6 @@ public class musicManager : MonoBehaviour {
     void Update()
     {
 	    // Drops the music to 0.2 pitch whenever play is inactive, whether paused, over or won.
-	    float pitch = staticData.ACTIVE ? 1 : 0.2f;
-	    go.audio.pitch = pitch;
+	    go.audio.pitch = staticData.ACTIVE ? 1 : 0.2f;
     }
 }
