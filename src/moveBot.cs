@@ -68,11 +68,11 @@ public class moveBot : MonoBehaviour
             moveVector = (moveVectorX + moveVectorZ + moveVectorY).normalized;
 
 
-            //   4) Determine nextRotation based on the mouse delta X
+            // Determine the next rotation based on the mouse deltas
             currentRotation = ClampAngle(currentRotation + (inputXR * rotationSpeed));
             currentRotationX = ClampAngle(currentRotationX + (inputYR * rotationSpeed));
 
-            //  5) Calculate the nextRotation quaternion
+            // Calculate the next rotation quaternion
             rotationAngle = Quaternion.Euler(currentRotationX, currentRotation, 0);
 
             // Applied every frame as an impulse scaled by deltaTime, so thrust does not vary with
@@ -116,11 +116,11 @@ public class moveBot : MonoBehaviour
         /// </summary>
         private static float ClampAngle(float angle)
     {
-        //  2) If the angle is < -360 or > 360, subtract (-360, +360) as necessary
+        // If the angle is < -360 or > 360, subtract (-360, +360) as necessary
         if (angle < -360f) angle += 360f;
         else if (angle > 360f) angle -= 360f;
 
-        //  3) Return the new angle
+        // Return the new angle
         return angle;
     }
 }
