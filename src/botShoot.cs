@@ -42,9 +42,9 @@ public class botShoot : MonoBehaviour {
         print("FIRE RATE BACK: " + fireRate);
     }
 
-    public void startSpeedBoost(float bA, float tTL)
+    public void startSpeedBoost(float boostAmount, float timeToLast)
     {
-        StartCoroutine(speedBoost(bA, tTL));
+        StartCoroutine(speedBoost(boostAmount, timeToLast));
     }
 
     public void startBigBullets()
